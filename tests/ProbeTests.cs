@@ -131,6 +131,19 @@ public class ProbeTests : IDisposable
     }
 
     [Fact]
+    public void PerformActionsRunsAgainOnTheSameProbesOnceARunEnds()
+    {
+        Prepare(0);
+        Perform("RadioEP");
+        Ui.WaitFor(() => m_Prompt.Text == "Success!");
+        File.Delete(Path.Combine(Ui.State, "L1100001.flash"));
+        Ui.Get<Button>(m_Form, "BtnProg").PerformClick();
+        Assert.Equal("Working...", m_Prompt.Text);
+        Ui.WaitFor(() => m_Prompt.Text == "Success!");
+        Assert.True(File.Exists(Path.Combine(Ui.State, "L1100001.flash")));
+    }
+
+    [Fact]
     public void ForcedMassEraseShowsOkInEachRow()
     {
         string image = Prepare(0, 1);
@@ -140,6 +153,16 @@ public class ProbeTests : IDisposable
         Assert.Equal(new[] { "OK", "OK" }, new[] { Cell(0, 3), Cell(1, 3) });
         Assert.Equal("", Flash(0));
         Assert.Contains("-t soc(L1100001,CC2652R1F) -e forced\n", Ui.Log());
+    }
+
+    [Fact]
+    public void EraseErasesOnlyAndSucceeds()
+    {
+        Prepare(0);
+        Perform("RadioE");
+        Ui.WaitFor(() => m_Prompt.Text == "Success!", 8000);
+        Assert.Equal("OK", Cell(0, 3));
+        Assert.Contains("-t soc(L1100001,CC2652R1F) -e\n", Ui.Log());
     }
 
     [Fact]
@@ -154,6 +177,24 @@ public class ProbeTests : IDisposable
         Perform("RadioEPV");
         Ui.WaitFor(() => m_Prompt.Text == "Success!");
         Assert.Contains("-t soc(L1100001,CC2652R1F) -w ccfg disbl\n-t soc(L1100001,CC2652R1F) -e -p -v -f " + image + " -c ldbg wpp(1,2-3) -k ccfg\n", Ui.Log());
+    }
+
+    [Fact]
+    public void AWrongPagesEntryStopsNothingOnceItIsCorrected()
+    {
+        Prepare(0);
+        Ui.Get<CheckBox>(m_Form, "CheckWPP").Checked = true;
+        TextBox pages = Ui.Get<TextBox>(m_Form, "TxtPages");
+        pages.Text = "1;a";
+        var invalid = Ui.Answer("Cytevel.com", "OK");
+        Perform("RadioEP");
+        Assert.StartsWith("Invalid format of the write protection pages", invalid.Single());
+        Assert.Equal("Idle", m_Prompt.Text);
+
+        pages.Text = "1";
+        Ui.Get<Button>(m_Form, "BtnProg").PerformClick();
+        Ui.WaitFor(() => m_Prompt.Text == "Success!");
+        Assert.Contains(" wpp(1)", Ui.Log());
     }
 
     [Fact]

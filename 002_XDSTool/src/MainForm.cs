@@ -616,6 +616,8 @@ namespace XDS_Tool
                 MessageBox.Show("Select hex files,please!", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Question);
                 return;
             }
+            if (!WPPCheckValide())
+                return;
             LstDeviceResultClear();
             m_ErrorInDown.Clear();
             m_SuccessDevice.Clear();
@@ -632,8 +634,6 @@ namespace XDS_Tool
             BtnPrompt.Text = "Working...";
             // From here on, TextBoxDisp reads output as programming progress.
             AppMode = ModeEnum.PROG_MODE;
-            if (!WPPCheckValide())
-                return;
             string progCmd = "";
             string socCmd = "";
             // Ready[i], m_srfprogList[i] and m_ProgStatus[i] share position i. procIndex keeps
@@ -767,7 +767,7 @@ namespace XDS_Tool
             {
                 m_PorgParam = " -e";
             }
-            m_isOnlyErase = RadioEM.Checked;
+            m_isOnlyErase = RadioE.Checked;
         }
         void RadioEM_CheckedChanged(object sender, EventArgs e)
         {
@@ -971,10 +971,12 @@ namespace XDS_Tool
                     MyTimerStart(TIME_OUT_8S*1000);
                 }
             }
-            // Stops stall checks once every ready board has either succeeded or failed.
+            // Stops stall checks and ends the run once every ready board has either succeeded or
+            // failed.
             if (m_ErrorInDown.Count + m_SuccessDevice.Count == m_DeviceXDS.Ready.Count)
             {
                 ProgTime.Stop();
+                AppMode = ModeEnum.IDLE;
             }
 
            
@@ -1045,7 +1047,7 @@ namespace XDS_Tool
                     break;
                 case ModeEnum.IDLE:
                 case ModeEnum.PROG_MODE:
-                    // In PROG_MODE this is the reset 5 s after success.
+                    // The reset 5 s after success; the run has already returned to IDLE.
                     myTimer.Stop();
                     BtnPrompt.BackColor = m_BtnOldColor;
                     BtnPrompt.Text = "Idle";
