@@ -146,7 +146,7 @@ public class ProbeTests : IDisposable
     [Fact]
     public void ForcedMassEraseShowsOkInEachRow()
     {
-        string image = Prepare(0, 1);
+        Prepare(0, 1);
         File.WriteAllText(Path.Combine(Ui.State, "L1100001.flash"), "old");
         Perform("RadioEM");
         Ui.WaitFor(() => m_Prompt.Text == "Success!");

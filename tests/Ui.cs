@@ -17,7 +17,7 @@ using XDS_Tool;
 /// </summary>
 static class Ui
 {
-    public const string PROBES = "L1100001 CC2652R1F\nL1100002 CC1352P1F3\nL1100003 MSP432E401Y\nL1100004 CC2640R2F update\n";
+    const string PROBES = "L1100001 CC2652R1F\nL1100002 CC1352P1F3\nL1100003 MSP432E401Y\nL1100004 CC2640R2F update\n";
     public static string State;
 
     static Ui()
