@@ -177,6 +177,11 @@ public class ProbeTests : IDisposable
         Perform("RadioEPV");
         Ui.WaitFor(() => m_Prompt.Text == "Success!");
         Assert.Contains("-t soc(L1100001,CC2652R1F) -w ccfg disbl\n-t soc(L1100001,CC2652R1F) -e -p -v -f " + image + " -c ldbg wpp(1,2-3) -k ccfg\n", Ui.Log());
+
+        Ui.Get<CheckBox>(m_Form, "CheckWPP").Checked = false;
+        Ui.Get<Button>(m_Form, "BtnProg").PerformClick();
+        Ui.WaitFor(() => m_Prompt.Text == "Success!");
+        Assert.EndsWith("-e -p -v -f " + image + " -c ldbg -k ccfg\n", Ui.Log());
     }
 
     [Fact]

@@ -7,7 +7,7 @@ public class XdsNameValidatorTests
     [InlineData("XDS-GY201625", true)]
     [InlineData("  XDS-GY201625 ", true)]
     [InlineData("XDS-GY201626", false)]
-    [InlineData("XDS-12345678", false)]
+    [InlineData("XDS-12345678", true)]
     [InlineData(null, false)]
     public void IsKnownXdsNameBlocksOnlyListedVendorNames(string name, bool known)
     {

@@ -15,9 +15,9 @@ namespace XDSCheck
             {
                 return false;
             }
-            // The vendor code may appear anywhere in the value, not only at the start, and the
-            // search is culture-sensitive.
-            ratio = xds_name.IndexOf("XDS-GY");
+            // The "XDS-" prefix that every listed name carries may appear anywhere in the value,
+            // not only at the start, and the search is culture-sensitive.
+            ratio = xds_name.IndexOf("XDS-");
             if (ratio < 0)
             {
                 return false;

@@ -121,9 +121,9 @@ namespace XDS_Tool
         }
         void StartDownFileProcess(int index)
         {
-            // Called after AddToReady, so the count already includes this probe. With a single
-            // ready probe the existing slot 0 is used and no process is started.
-            if (m_DeviceXDS.Ready.Count <= 1)
+            // Called after AddToReady, so the count already includes this probe. While there are
+            // as many slots as ready probes, slot 0 included, no process is started.
+            if (m_DeviceXDS.Ready.Count <= m_srfprogList.Count)
                 return;
             
             srfprog m_srfprog = new srfprog(PrintfText);
@@ -833,7 +833,8 @@ namespace XDS_Tool
                 MessageBox.Show(this, "Invalid format of the write protection pages \n\rThe string should be on form\"1,2,3-6,9\"", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
-            if (!TxtPages.Text.Trim().Equals(""))
+            m_PorgParam_cwpp = "";
+            if (CheckWPP.Checked && !TxtPages.Text.Trim().Equals(""))
             {
                 // The page text is passed as typed.
                 m_PorgParam_cwpp = " wpp(" + TxtPages.Text + ")";
