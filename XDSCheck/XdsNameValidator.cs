@@ -10,15 +10,15 @@ namespace XDSCheck
         /// </summary>
         public bool IsKnownXdsName(string xds_name)
         {
-            int ratio = -1;
+            int index = -1;
             if (string.IsNullOrEmpty(xds_name))
             {
                 return false;
             }
             // The "XDS-" prefix that every listed name carries may appear anywhere in the value,
             // not only at the start, and the search is culture-sensitive.
-            ratio = xds_name.IndexOf("XDS-");
-            if (ratio < 0)
+            index = xds_name.IndexOf("XDS-");
+            if (index < 0)
             {
                 return false;
             }

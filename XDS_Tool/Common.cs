@@ -14,7 +14,7 @@ namespace XDS_Tool
     /// <summary>
     /// Stage of one board in a run; each *_END is reached by the "OK" that closes the stage.
     /// </summary>
-    enum DevieStatus_e
+    enum DeviceStatus_e
     {
         READY,
         ERASE,

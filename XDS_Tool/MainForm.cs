@@ -19,8 +19,8 @@ namespace XDS_Tool
         const string BTN_LIST_NAME = "Refresh";
 
         const string EB_NEED_UPDATE = "Need Update";
-        const string EB_FIREWARE_UPDATE = "A firmware update";
-        const string DEVICE_LABLE_STR = "XDS110,";
+        const string EB_FIRMWARE_UPDATE = "A firmware update";
+        const string DEVICE_LABEL_STR = "XDS110,";
         const string DEVICE_ID_STR = "ID:";
         const string CHIP_MODE_STR = "Chip:";
         const string PROG_CMD = "libdrv -t soc";
@@ -30,11 +30,11 @@ namespace XDS_Tool
         /// </summary>
         string  m_PROG_EXE_PATH = "\"" + Application.StartupPath + "\"" + "\\common\\sfp\\";
         const string OPEN_FILE_FILTER = "Image Files(*.hex*.hem;*.bin;*.elf;*.out)|*.hex;*.hem;*.bin;*.elf;*.out|All files (*.*)|*.*";
-        const string CONPANY_NAEM = "Cytevel.com";
+        const string COMPANY_NAME = "Cytevel.com";
         /// <summary>
         /// Used as a count of 1 s ticks and to derive the enumeration interval; see BtnList_Click.
         /// </summary>
-        const int TIME_OUT_8S = 5;
+        const int TIME_OUT_5S = 5;
         List<int> m_ErrorInDown;
         List<int> m_SuccessDevice;
         
@@ -63,11 +63,11 @@ namespace XDS_Tool
 
         System.Windows.Forms.Timer myTimer;
 
-        string m_PorgParam = "";
-        string m_PorgParam_w = "";
-        string m_PorgParam_k = "";
-        string m_PorgParam_c = "";
-        string m_PorgParam_cwpp = "";
+        string m_ProgParam = "";
+        string m_ProgParam_w = "";
+        string m_ProgParam_k = "";
+        string m_ProgParam_c = "";
+        string m_ProgParam_cwpp = "";
 
         XML m_XmlModule;
         string[] m_LoadFilePath;
@@ -76,12 +76,12 @@ namespace XDS_Tool
         List<ProgramResult> m_ProgStatus;
         System.Windows.Forms.Timer ProgTime;
         bool m_isOnlyErase;
-        DevieStatus_e m_OKFlag;
+        DeviceStatus_e m_OKFlag;
         int m_EBEnumProgress;
         int m_PreDeviceCount;
         int m_EbMsgCount;
         int m_RefreshTimeout;
-        EBUpdate m_FirewareUpdate;
+        EBUpdate m_FirmwareUpdate;
         UpdateInfo m_UpdateInfo;
         event Progress ProgressEvent;
         public MainForm()
@@ -112,11 +112,11 @@ namespace XDS_Tool
             ProgTime.Interval = 1000;
             m_isOnlyErase = false;
             // Matches the default RadioEPV selection made in MainForm_Load.
-            m_OKFlag = DevieStatus_e.VERIFY_END;
+            m_OKFlag = DeviceStatus_e.VERIFY_END;
             m_EbMsgCount = 0;
             m_EBEnumProgress = 0;
             m_RefreshTimeout = 0;
-            m_FirewareUpdate = new EBUpdate();
+            m_FirmwareUpdate = new EBUpdate();
             m_UpdateInfo = new UpdateInfo();
         }
         void StartDownFileProcess(int index)
@@ -126,10 +126,10 @@ namespace XDS_Tool
             if (m_DeviceXDS.Ready.Count <= m_srfprogList.Count)
                 return;
             
-            srfprog m_srfprog = new srfprog(PrintfText);
-            m_srfprog.Index = index;
-            m_srfprogList.Add(m_srfprog);
-            m_srfprog.start();
+            srfprog process = new srfprog(PrintfText);
+            process.Index = index;
+            m_srfprogList.Add(process);
+            process.start();
         }
         bool CloseDownFileProcess(int index)
         {
@@ -248,14 +248,14 @@ namespace XDS_Tool
         }
         void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (MessageBox.Show("Do you want to exit?", CONPANY_NAEM,
+            if (MessageBox.Show("Do you want to exit?", COMPANY_NAME,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)
                 == DialogResult.OK)
             {
                 // Stops every process, slot 0 included.
-                foreach (srfprog m_SRFP in m_srfprogList)
+                foreach (srfprog process in m_srfprogList)
                 {
-                    m_SRFP.stop();
+                    process.stop();
                 }
                 e.Cancel = false;
             }
@@ -286,9 +286,9 @@ namespace XDS_Tool
             m_tmpNode = null;
 
             BtnList.Enabled = false;
-            // TIME_OUT_8S is 5, so the countdown starts at 10 and the timer below ticks every 5 *
+            // TIME_OUT_5S is 5, so the countdown starts at 10 and the timer below ticks every 5 *
             // 1000 / 5 = 1000 ms.
-            m_EBEnumProgress = TIME_OUT_8S * 2;
+            m_EBEnumProgress = TIME_OUT_5S * 2;
             m_RefreshTimeout = 0;
             m_PreDeviceCount = 0;
             m_EbMsgCount = 0;
@@ -296,7 +296,7 @@ namespace XDS_Tool
             AppMode = ModeEnum.ENUM_DEVICE_MODE;
             // Enumeration always runs on slot 0.
             m_srfprogList[0].ParamInput( m_PROG_EXE_PATH +"libdrv -ls auto");
-            MyTimerStart(TIME_OUT_8S*1000/TIME_OUT_8S);
+            MyTimerStart(TIME_OUT_5S*1000/TIME_OUT_5S);
         }
 
         void TextBoxDisp(string data)
@@ -333,7 +333,7 @@ namespace XDS_Tool
                                     // update.
                                     if (m_tmpNode.Chip.Equals("Unknown"))
                                     {
-                                        if (data.IndexOf(EB_FIREWARE_UPDATE) >= 0)
+                                        if (data.IndexOf(EB_FIRMWARE_UPDATE) >= 0)
                                         {
                                             m_tmpNode.Chip = EB_NEED_UPDATE;
                                             m_tmpNode.Update = true;
@@ -399,7 +399,7 @@ namespace XDS_Tool
         string SearchXDSID(string data)
         {
             int start = -1;int end=0;
-            end = data.IndexOf(DEVICE_LABLE_STR);
+            end = data.IndexOf(DEVICE_LABEL_STR);
             if (end < 0)
                 return null;
            
@@ -418,15 +418,15 @@ namespace XDS_Tool
         }
         string SearchChip(string data)
         {
-            int state=-1;
+            int start=-1;
             if (string.IsNullOrEmpty(data))
                 return null;
-            state = data.IndexOf(CHIP_MODE_STR);
-            if (state < 0)
+            start = data.IndexOf(CHIP_MODE_STR);
+            if (start < 0)
                 return null;
             string item = "";
             // Everything after "Chip:" is returned untrimmed; callers trim it.
-            item = data.Substring(state + CHIP_MODE_STR.Length);
+            item = data.Substring(start + CHIP_MODE_STR.Length);
             return item;
         }
         void LstDevice_ListAdd(ProgObj node) {
@@ -476,17 +476,17 @@ namespace XDS_Tool
         bool LstDevice_Progress(string inputStr)
         {
             int index = -1;
-            int state = -1;
+            int arrow = -1;
             bool isChange = false;
             ProgramResult node = null;
             if (string.IsNullOrEmpty(inputStr))
                 return false;
             // Lines look like "<row>-><text>", where <row> is the list index the process was
-            // given. Without "->", state is -1, Substring throws, and the line is ignored.
-            state = inputStr.IndexOf("->");
+            // given. Without "->", arrow is -1, Substring throws, and the line is ignored.
+            arrow = inputStr.IndexOf("->");
             try
             {
-                index = Convert.ToInt32(inputStr.Substring(0, state));
+                index = Convert.ToInt32(inputStr.Substring(0, arrow));
             }
             catch (Exception e)
             {
@@ -501,31 +501,31 @@ namespace XDS_Tool
             // as a result.
             if (inputStr.IndexOf("flash erase") > 0)
             {
-                node.status = DevieStatus_e.ERASE;
+                node.status = DeviceStatus_e.ERASE;
             }
             else if (inputStr.IndexOf("flash programming") > 0)
             {
-                node.status = DevieStatus_e.PROG;
+                node.status = DeviceStatus_e.PROG;
             }
             else if (inputStr.IndexOf("flash verify") > 0)
             {
-                node.status = DevieStatus_e.VERIFY;
+                node.status = DeviceStatus_e.VERIFY;
             }
             else if (inputStr.IndexOf("OK") > 0)
             {
                 // "OK" only closes the stage currently running; in any other state it is ignored.
                 switch (node.status)
                 {
-                    case DevieStatus_e.ERASE:
-                        node.status = DevieStatus_e.ERASE_END;
+                    case DeviceStatus_e.ERASE:
+                        node.status = DeviceStatus_e.ERASE_END;
                         node.change = true;
                         break;
-                    case DevieStatus_e.PROG:
-                        node.status = DevieStatus_e.PROG_END;
+                    case DeviceStatus_e.PROG:
+                        node.status = DeviceStatus_e.PROG_END;
                         node.change = true;
                         break;
-                    case DevieStatus_e.VERIFY:
-                        node.status = DevieStatus_e.VERIFY_END;
+                    case DeviceStatus_e.VERIFY:
+                        node.status = DeviceStatus_e.VERIFY_END;
                         node.change = true;
                         break;
                     default:
@@ -540,7 +540,7 @@ namespace XDS_Tool
                 {
                     // The text after "->", with "%" removed, must parse as an integer, e.g.
                     // "2->45%" gives 45. Anything else is ignored.
-                    tmp = inputStr.Substring(state + "->".Length);
+                    tmp = inputStr.Substring(arrow + "->".Length);
                     value = Convert.ToInt32(tmp.Replace("%", ""));
                     if (value != node.value_per)
                     {
@@ -587,7 +587,7 @@ namespace XDS_Tool
                 // branch.
                 if (chipType.Equals("") || chipType.Equals("Unknown") || chipType.Equals(EB_NEED_UPDATE))
                 {
-                    MessageBox.Show("Chip type is illegal!", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                    MessageBox.Show("Chip type is illegal!", COMPANY_NAME, MessageBoxButtons.OK, MessageBoxIcon.Question);
                     e.Item.Checked = false;
                     return;
                 }
@@ -607,16 +607,16 @@ namespace XDS_Tool
                 return;
             if (m_DeviceXDS.Ready.Count == 0)
             {
-                MessageBox.Show("No Device!", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("No Device!", COMPANY_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             GetDownHexFile();
             if (m_HexFile.Count == 0)
             {
-                MessageBox.Show("Select hex files,please!", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Question);
+                MessageBox.Show("Select hex files,please!", COMPANY_NAME, MessageBoxButtons.OK, MessageBoxIcon.Question);
                 return;
             }
-            if (!WPPCheckValide())
+            if (!WPPCheckValid())
                 return;
             LstDeviceResultClear();
             m_ErrorInDown.Clear();
@@ -650,15 +650,15 @@ namespace XDS_Tool
                 socCmd = m_PROG_EXE_PATH + PROG_CMD + "(" + device.Device + "," + device.Chip + ")";
                 // The -w option goes out as its own command, queued before the erase or program
                 // command.
-                if (!string.IsNullOrEmpty(m_PorgParam_w))
+                if (!string.IsNullOrEmpty(m_ProgParam_w))
                 {
-                    progCmd = socCmd + " " + m_PorgParam_w;
+                    progCmd = socCmd + " " + m_ProgParam_w;
                     m_srfprogList[i].ParamInput(progCmd);
                 }
                 if (m_isOnlyErase)
                 {
                     // Erase only: no image is passed.
-                    progCmd = socCmd + m_PorgParam;
+                    progCmd = socCmd + m_ProgParam;
                     m_srfprogList[i].ParamInput(progCmd);
                 }
                 else
@@ -666,11 +666,11 @@ namespace XDS_Tool
                     string verify = "";
                     m_srfprogList[i].HexOne = "";
                     m_srfprogList[i].HexTwo = "";
-                    if (m_OKFlag == DevieStatus_e.VERIFY_END)
+                    if (m_OKFlag == DeviceStatus_e.VERIFY_END)
                     {
                         verify = "-v";
                     }
-                    progCmd = socCmd + m_PorgParam + " -f \"" + m_HexFile[0] + "\"" + m_PorgParam_c + m_PorgParam_cwpp + m_PorgParam_k;
+                    progCmd = socCmd + m_ProgParam + " -f \"" + m_HexFile[0] + "\"" + m_ProgParam_c + m_ProgParam_cwpp + m_ProgParam_k;
                     // HexOne and HexTwo are cleared and refilled on every run.
                     m_srfprogList[i].HexOne = progCmd;
                     if (m_HexFile.Count > 1)
@@ -739,7 +739,7 @@ namespace XDS_Tool
                 }
                 else
                 {
-                    MessageBox.Show("The TextBoxs are full,Please clear", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("The TextBoxs are full,Please clear", COMPANY_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
         }
@@ -765,7 +765,7 @@ namespace XDS_Tool
         {
             if (RadioE.Checked)
             {
-                m_PorgParam = " -e";
+                m_ProgParam = " -e";
             }
             m_isOnlyErase = RadioE.Checked;
         }
@@ -773,7 +773,7 @@ namespace XDS_Tool
         {
             if (RadioEM.Checked)
             {
-                m_PorgParam = " -e forced";
+                m_ProgParam = " -e forced";
             }
             m_isOnlyErase = RadioEM.Checked;
         }
@@ -781,40 +781,40 @@ namespace XDS_Tool
         {
             if (RadioEP.Checked)
             {
-                m_PorgParam = " -e -p";
+                m_ProgParam = " -e -p";
                 // In this mode success is judged at the end of programming; with RadioEPV it is
                 // judged at the end of verification.
-                m_OKFlag = DevieStatus_e.PROG_END;
+                m_OKFlag = DeviceStatus_e.PROG_END;
             }
         }
         void RadioEPV_CheckedChanged(object sender, EventArgs e)
         {
             if (RadioEPV.Checked)
             {
-                m_PorgParam = " -e -p -v";
-                m_OKFlag = DevieStatus_e.VERIFY_END;
+                m_ProgParam = " -e -p -v";
+                m_OKFlag = DeviceStatus_e.VERIFY_END;
             }
         }
         void CheckCCFG_CheckedChanged(object sender, EventArgs e)
         {
             if (CheckCCFG.Checked)
-                m_PorgParam_k = " -k ccfg";
+                m_ProgParam_k = " -k ccfg";
             else
-                m_PorgParam_k = "";
+                m_ProgParam_k = "";
         }
         void CheckDisloader_CheckedChanged(object sender, EventArgs e)
         {
             if (CheckDisloader.Checked)
-                m_PorgParam_w = " -w ccfg disbl";
+                m_ProgParam_w = " -w ccfg disbl";
             else
-                m_PorgParam_w = "";
+                m_ProgParam_w = "";
         }
         void CheckLD_CheckedChanged(object sender, EventArgs e)
         {
             if (CheckLD.Checked)
-                m_PorgParam_c = " -c ldbg";
+                m_ProgParam_c = " -c ldbg";
             else
-                m_PorgParam_c = "";
+                m_ProgParam_c = "";
         }
         void CheckWPP_CheckedChanged(object sender, EventArgs e)
         {
@@ -823,21 +823,21 @@ namespace XDS_Tool
             else
                 TxtPages.Enabled = false;
         }
-        bool WPPCheckValide()
+        bool WPPCheckValid()
         {
             // Checks the character set only (digits, commas, hyphens), e.g. "1,2,3-6,9". Order and
             // ranges are not checked.
             Regex pagesFormat = new Regex("[^0-9,-]");
             if (pagesFormat.IsMatch(TxtPages.Text.Trim()))
             {
-                MessageBox.Show(this, "Invalid format of the write protection pages \n\rThe string should be on form\"1,2,3-6,9\"", CONPANY_NAEM, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, "Invalid format of the write protection pages \n\rThe string should be on form\"1,2,3-6,9\"", COMPANY_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
-            m_PorgParam_cwpp = "";
+            m_ProgParam_cwpp = "";
             if (CheckWPP.Checked && !TxtPages.Text.Trim().Equals(""))
             {
                 // The page text is passed as typed.
-                m_PorgParam_cwpp = " wpp(" + TxtPages.Text + ")";
+                m_ProgParam_cwpp = " wpp(" + TxtPages.Text + ")";
             }
             return true;
         }
@@ -882,7 +882,7 @@ namespace XDS_Tool
                 }
                 if (m_isOnlyErase)
                 {
-                    if (node.status == DevieStatus_e.ERASE_END)
+                    if (node.status == DeviceStatus_e.ERASE_END)
                     {
                         valueChange = true;
                         node.isOk = true;
@@ -903,9 +903,9 @@ namespace XDS_Tool
                     }
                     if (node.status == m_OKFlag)
                     {
-                        // When ProgContiue reports more work, the node returns to PROG with a
+                        // When ProgContinue reports more work, the node returns to PROG with a
                         // fresh retry count instead of finishing.
-                        if (!m_srfprogList[node.procIndex].ProgContiue()) {
+                        if (!m_srfprogList[node.procIndex].ProgContinue()) {
                             node.isOk = true;
                             if (!m_SuccessDevice.Contains(node.index + 1))
                             {
@@ -914,7 +914,7 @@ namespace XDS_Tool
                             }
                         }
                         else{
-                            node.status = DevieStatus_e.PROG;
+                            node.status = DeviceStatus_e.PROG;
                             node.errorTick = 0;
                             node.change = true;
                         }
@@ -932,7 +932,7 @@ namespace XDS_Tool
                 {
                     if (m_isOnlyErase)
                     {
-                        if (node.status == DevieStatus_e.ERASE_END)
+                        if (node.status == DeviceStatus_e.ERASE_END)
                         {
                             showStr = "OK";
                         }
@@ -969,7 +969,7 @@ namespace XDS_Tool
                     BtnPrompt.Text = "Success!";
                     BtnPrompt.BackColor = Color.Green;
                     // After 5 s, myTimer_Tick sets the prompt back to "Idle".
-                    MyTimerStart(TIME_OUT_8S*1000);
+                    MyTimerStart(TIME_OUT_5S*1000);
                 }
             }
             // Stops stall checks and ends the run once every ready board has either succeeded or
@@ -1031,7 +1031,7 @@ namespace XDS_Tool
                         m_RefreshTimeout++;
                     }
                     if (((m_EbMsgCount> 0) && (m_RefreshTimeout >= TRY_2_TIMES)) 
-                        || ((m_EbMsgCount == 0) && (m_RefreshTimeout >= TIME_OUT_8S)))
+                        || ((m_EbMsgCount == 0) && (m_RefreshTimeout >= TIME_OUT_5S)))
                     {
                         myTimer.Stop();
                         BtnList.Enabled = true;
@@ -1081,8 +1081,8 @@ namespace XDS_Tool
                 {
                     // idx is both the position in m_DeviceXDS.Device and the lsidx argument, so
                     // rows and devices must stay in the same order.
-                    m_FirewareUpdate.ShowDialog();
-                    if (m_FirewareUpdate.DialogResult == DialogResult.Yes)
+                    m_FirmwareUpdate.ShowDialog();
+                    if (m_FirmwareUpdate.DialogResult == DialogResult.Yes)
                     {
                         m_UpdateInfo.item_index = idx;
                         m_UpdateInfo.value_per = 0;
@@ -1116,7 +1116,7 @@ namespace XDS_Tool
             public bool change;
             public bool lstRefresh;
             public byte errorTick;
-            public DevieStatus_e status;
+            public DeviceStatus_e status;
             public bool isOk;
             public ProgramResult()
             {
@@ -1127,7 +1127,7 @@ namespace XDS_Tool
                 change = false;
                 lstRefresh = false;
                 procIndex = -1;
-                status = DevieStatus_e.READY;
+                status = DeviceStatus_e.READY;
                 errorTick = 0;
                 isOk = false;
             }

@@ -69,7 +69,7 @@ namespace XDS_Tool
         /// <summary>
         /// Sends the pending second image, if any; false when there is none.
         /// </summary>
-        public bool ProgContiue()
+        public bool ProgContinue()
         {
             if (string.IsNullOrEmpty(HexTwo))
                 return false;
