@@ -32,7 +32,7 @@ namespace XDS_Tool
         const string OPEN_FILE_FILTER = "Image Files(*.hex*.hem;*.bin;*.elf;*.out)|*.hex;*.hem;*.bin;*.elf;*.out|All files (*.*)|*.*";
         const string COMPANY_NAME = "Cytevel.com";
         /// <summary>
-        /// Used as a count of 1 s ticks and to derive the enumeration interval; see BtnList_Click.
+        /// Used as a count of 1 s ticks, and times 1000 as 5 s in milliseconds.
         /// </summary>
         const int TIME_OUT_5S = 5;
         List<int> m_ErrorInDown;
@@ -286,8 +286,7 @@ namespace XDS_Tool
             m_tmpNode = null;
 
             BtnList.Enabled = false;
-            // TIME_OUT_5S is 5, so the countdown starts at 10 and the timer below ticks every 5 *
-            // 1000 / 5 = 1000 ms.
+            // The countdown starts at 10, and the timer below ticks every 1000 ms.
             m_EBEnumProgress = TIME_OUT_5S * 2;
             m_RefreshTimeout = 0;
             m_PreDeviceCount = 0;
@@ -296,7 +295,7 @@ namespace XDS_Tool
             AppMode = ModeEnum.ENUM_DEVICE_MODE;
             // Enumeration always runs on slot 0.
             m_srfprogList[0].ParamInput( m_PROG_EXE_PATH +"libdrv -ls auto");
-            MyTimerStart(TIME_OUT_5S*1000/TIME_OUT_5S);
+            MyTimerStart(1000);
         }
 
         void TextBoxDisp(string data)
@@ -412,9 +411,7 @@ namespace XDS_Tool
             // at 7 and the last comma at 14 give 14 - 7 - 3 = 4 characters. A line whose last
             // comma comes before "ID:" gives a negative length, and Substring throws.
             end = data.LastIndexOf(",") - start- DEVICE_ID_STR.Length;
-            string item = "";
-            item = data.Substring((start + DEVICE_ID_STR.Length), end);
-            return item;
+            return data.Substring(start + DEVICE_ID_STR.Length, end);
         }
         string SearchChip(string data)
         {
@@ -424,10 +421,8 @@ namespace XDS_Tool
             start = data.IndexOf(CHIP_MODE_STR);
             if (start < 0)
                 return null;
-            string item = "";
             // Everything after "Chip:" is returned untrimmed; callers trim it.
-            item = data.Substring(start + CHIP_MODE_STR.Length);
-            return item;
+            return data.Substring(start + CHIP_MODE_STR.Length);
         }
         void LstDevice_ListAdd(ProgObj node) {
             if (node == null)
@@ -477,7 +472,6 @@ namespace XDS_Tool
         {
             int index = -1;
             int arrow = -1;
-            bool isChange = false;
             ProgramResult node = null;
             if (string.IsNullOrEmpty(inputStr))
                 return false;
@@ -556,8 +550,7 @@ namespace XDS_Tool
             }
             // True only while a percentage change waits to be shown; stage changes alone reach the
             // display through the change flag in ProgTime_Tick.
-            isChange = node.lstRefresh;
-            return isChange;
+            return node.lstRefresh;
         }
         bool EBUpdateProgress(string inputStr)
         {
@@ -843,11 +836,9 @@ namespace XDS_Tool
         }
         void MainForm_UpdateProgressEvent()
         {
-            string showStr = "";
             LstDevice.BeginUpdate();
-            showStr = m_UpdateInfo.value_per.ToString() + "%";
             // item_index is the row chosen in LstDevice_Click.
-            LstDevice.Items[m_UpdateInfo.item_index].SubItems[3].Text = showStr;
+            LstDevice.Items[m_UpdateInfo.item_index].SubItems[3].Text = m_UpdateInfo.value_per.ToString() + "%";
             LstDevice.EndUpdate();
             if (m_UpdateInfo.isOk)
             {
@@ -982,7 +973,7 @@ namespace XDS_Tool
 
            
             //Calculate average value
-            ProgressBar.Value=(int)Convert.ToInt16(result / m_DeviceXDS.Ready.Count);
+            ProgressBar.Value=result / m_DeviceXDS.Ready.Count;
             
         }
         void ProgTime_Tick(object sender, EventArgs e)
@@ -999,7 +990,7 @@ namespace XDS_Tool
                     node.change = false;
                     isUpdate = true;
                 }
-                if (node.tick >= 5 && !node.isOk)
+                if (node.tick >= TIME_OUT_5S && !node.isOk)
                 {
                     node.isError = true;
                     isUpdate = true;

@@ -8,8 +8,8 @@ using Xunit;
 using XDS_Tool;
 
 /// <summary>
-/// The probe jobs on the stand-in programmer: Refresh, checking probes, Perform actions and the
-/// firmware update.
+/// What the window does with the probes, on the stand-in programmer: Refresh, checking probes,
+/// Perform actions and the firmware update.
 /// </summary>
 [Collection("Window")]
 public class ProbeTests : IDisposable

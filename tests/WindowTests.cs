@@ -7,7 +7,7 @@ using Xunit;
 using XDS_Tool;
 
 /// <summary>
-/// The window's own jobs: About, the image boxes, the saved paths, the exit question.
+/// What the window does by itself: About, the image boxes, the saved paths, the exit question.
 /// </summary>
 [Collection("Window")]
 public class WindowTests : IDisposable
